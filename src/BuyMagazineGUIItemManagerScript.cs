@@ -105,8 +105,11 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager {
 					SelectedMagazinePrice = 500;
 					NoOfMagazine = 2;
 				}
-				SelectedMagazinePrice = 500;
-				NoOfMagazine = 2;
+				if(i == 1)
+				{
+					SelectedMagazinePrice = 400;
+					NoOfMagazine = 1;
+				}
 				// Options 3 and 4 cost 1000 coins for 5 magazines and 1500 coins for 10.
 				if(i == 3)
 				{
@@ -169,7 +172,7 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager {
 		}
 		
 		
-		if((item.name == "BackBtn" || item.name == "LowBalancePopUpClose"))
+		if((item.name == "BackBtn"))
 		{
 			mDisableBuyBtn (false);
 			_screenManager.closeCurrentItemsManager();

@@ -14,7 +14,7 @@ public class GameOverItemsManager : GUIItemsManager {
 
 	void Start () {
 		Init();
-		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication,string.Empty,null);
+		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication,string.Empty,GamePlayScene.mInstance.externalCallDone);
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
 		transform.parent = _screenManager.transform.parent;
 		int noOfDucksKilled = HudLayerItemsManager.Instance.NoOfDucksKilled;

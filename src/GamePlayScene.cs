@@ -106,12 +106,10 @@ public class GamePlayScene : SceneBase {
 			HudLayerItemsManager.Instance.enableHudItemsManager();
 		}
 
-        //disable the ObjectTracker in the scene
+        //enable the ObjectTracker in the scene again
 		if (OnScreenObjectTracker.Instance != null)
         {
-            // Resuming also calls hideAllTrackers, the same call as pausing, so trackers stay
-            // hidden after resume.
-            OnScreenObjectTracker.Instance.hideAllTrackers();
+            OnScreenObjectTracker.Instance.showAllTrackers();
         }
 		//resume all Ducks on Screen
 		mDucksManager.resumeAllDuckMovements ();
@@ -141,7 +139,7 @@ public class GamePlayScene : SceneBase {
     }
 
 	//function used to handle Ads, ads done response
-	private void externalCallDone (eEXTERNAL_REQ_TYPE reqType, string requestedId, string receivedStatus)
+	public void externalCallDone (eEXTERNAL_REQ_TYPE reqType, string requestedId, string receivedStatus)
     {
 
 

@@ -169,14 +169,14 @@ public class GameReviveGUIScript : GUIItemsManager {
 			// Makes the coin popup reopen this popup when it closes.
 			GamePlayScene.mInstance.iNextSceenToLoad = 2;
 		}
-		if(item.name == "LowBalanceNoBtn" || item.name == "backKeySelected")
+		if(item.name == "LowBalanceNoBtn")
 		{
 			DisableReviveItems(false);			
 			_screenManager.closeCurrentItemsManager();
 			GameDirector.Instance.resumeTheGame();
 			GamePlayScene.Instance.gameOver();
 		}
-		if(item.name == "LowBalanceBackBtn" || item.name == "backKeySelected")
+		if(item.name == "LowBalanceBackBtn")
 		{
 			DisableReviveItems(false);			
 			_screenManager.closeCurrentItemsManager();

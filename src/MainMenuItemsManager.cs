@@ -544,13 +544,13 @@ public class MainMenuItemsManager : GUIItemsManager {
     }
 
     /// <summary>
-    /// The music buttons follow SoundEnable, the effects flag, here rather than SoundEnable1. Both
+    /// The music buttons follow SoundEnable1, the music flag, as Start and toggleBG do. Both
     /// buttons are left enabled.
     /// </summary>
     protected override void ManagerEntered() {
 		base.ManagerEntered();
-		this.mMusicsOffButton.SetActive (!SoundEnable);
-		this.mMusicsOnButton.SetActive (SoundEnable);
+		this.mMusicsOffButton.SetActive (!SoundEnable1);
+		this.mMusicsOnButton.SetActive (SoundEnable1);
 		this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled (false);
 		this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled (false);
 

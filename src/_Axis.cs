@@ -1,0 +1,2 @@
+// The axis that Cube's angle drives.
+public enum _Axis { x, y }
