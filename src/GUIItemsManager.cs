@@ -12,10 +12,12 @@ public class GUIItemsManager : MonoBehaviour {
 	public eGUI_ITEMS_MANAGER_STATE meState = eGUI_ITEMS_MANAGER_STATE.Entering;
 
 	private float mTransitionTime = 0.3f;
+	private GUIItemButton[] mButtons = new GUIItemButton[0];
 
 	// Called from the screens' Start, while the screen is still the screen manager's child.
 	protected void Init(){
 		_screenManager = transform.parent.GetComponent<ScreenManager>();
+		mButtons = GetComponentsInChildren<GUIItemButton>();
 		meState = eGUI_ITEMS_MANAGER_STATE.Entering;
 		Invoke("enterCompleted", mTransitionTime);
 	}
@@ -48,13 +50,13 @@ public class GUIItemsManager : MonoBehaviour {
 	}
 
 	public void DisableAllButtons(){
-		foreach(GUIItemButton button in GetComponentsInChildren<GUIItemButton>()){
+		foreach(GUIItemButton button in mButtons){
 			button.setDisabled(true);
 		}
 	}
 
 	public void EnableAllButtons(){
-		foreach(GUIItemButton button in GetComponentsInChildren<GUIItemButton>()){
+		foreach(GUIItemButton button in mButtons){
 			button.setDisabled(false);
 		}
 	}
