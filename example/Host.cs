@@ -42,7 +42,6 @@ public static class Host {
 				Input.mouseDown = Input.mouseHeld = true;
 				Engine.Frame(Step);
 				Input.mouseHeld = false;
-				Input.mouseUp = true;
 				break;
 			case "hold":
 				AtViewport(Arg(words, 1), Arg(words, 2));
@@ -50,7 +49,6 @@ public static class Host {
 				break;
 			case "release":
 				Input.mouseHeld = false;
-				Input.mouseUp = true;
 				break;
 			case "tilt": Input.acceleration = new Vector3(Arg(words, 1), 0f, 0f); break;
 			case "stick": Input.horizontalAxis = Arg(words, 1); break;

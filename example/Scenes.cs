@@ -159,9 +159,10 @@ public static class Scenes {
 			m._LeftLimitImg = Add<GUITexture>(settings, "LeftLimit", 0.3f, 1.25f);
 			m._RightLimitImg = Add<GUITexture>(settings, "RightLimit", 0.8f, 1.25f);
 			Button(settings, "CloseSettingPopUp", 0.9f, 1.9f, m, "mColseSettingBtton");
-			m._OptOutOn = Button(settings, "OptOutOn", 0.3f, 1.4f).gameObject;
-			m._OptOutoff = Button(settings, "OptOutOff", 0.3f, 1.4f).gameObject;
-			m.Privacypolicy = Button(settings, "PrivacyPolicy", 0.6f, 1.4f).gameObject;
+			// Opening the settings disables every button but Close, so these are plain items.
+			m._OptOutOn = Button(settings, "OptOutOn", 0.3f, 1.4f, plainItem: true).gameObject;
+			m._OptOutoff = Button(settings, "OptOutOff", 0.3f, 1.4f, plainItem: true).gameObject;
+			m.Privacypolicy = Button(settings, "PrivacyPolicy", 0.6f, 1.4f, plainItem: true).gameObject;
 			m.Info = Add<GUIText>(settings, "Info", 0.5f, 1.35f).gameObject;
 			m.Optouttext = Add<GUIText>(settings, "OptOutText", 0.3f, 1.35f).gameObject;
 			Fill(m);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public enum geDeerHitType { Body, Leg }
+public enum geDeerHitType { }
 
 /// <summary>
 /// Base of the animals: walks a path at the level's speed, takes hits until its lives are gone,

@@ -989,8 +989,10 @@ public class MainMenuItemsManager : GUIItemsManager {
         }
         if (item.name == "5_2_RemoveAds_Button")
         {
-			// The button is handed over so the non-consumable purchase callback can disable it.
+			// The button and the label are handed over so the non-consumable purchase callback can
+			// disable the one and blank the other.
 			GameDataManager._instances.SetAddRemoveBtn(AddRemoveBtn);
+			GameDataManager._instances.SetTextReferance(_TotalCoin,_AdsRemoveText);
 
 		       ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.InAppNonConsumable, "1", GameDataManager._instances.InAppPurchase);
         }

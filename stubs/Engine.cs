@@ -52,13 +52,11 @@ namespace UnityEngine {
 			sAwakeQueue.Clear();
 			sPendingLevel = null;
 			QuitRequested = false;
-			Time.time = 0f;
 			Input.Clear();
 		}
 
 		public static void Frame(float deltaTime) {
 			Time.deltaTime = deltaTime;
-			Time.time += deltaTime;
 			bool started = true;
 			while (started && sPendingLevel == null) {
 				started = false;

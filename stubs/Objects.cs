@@ -52,7 +52,6 @@ namespace UnityEngine {
 			Engine.Register(this);
 		}
 
-		public bool activeSelf { get { return mActive; } }
 		public bool activeInHierarchy {
 			get { return mActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
@@ -153,7 +152,6 @@ namespace UnityEngine {
 				position = world;
 			}
 		}
-		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int index) { return mChildren[index]; }
 		public void Rotate(Vector3 eulerAngles) { rotation = Quaternion.Euler(rotation.eulerAngles + eulerAngles); }
 		public bool active { set { gameObject.SetActive(value); } }

@@ -14,15 +14,14 @@ namespace UnityEngine {
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 		public static float horizontalAxis;
-		public static bool mouseHeld, mouseDown, mouseUp, escapeDown;
+		public static bool mouseHeld, mouseDown, escapeDown;
 
 		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && escapeDown; }
 		public static float GetAxis(string axisName) { return axisName == "Horizontal" ? horizontalAxis : 0f; }
 
-		internal static void EndFrame() { mouseDown = mouseUp = escapeDown = false; }
+		internal static void EndFrame() { mouseDown = escapeDown = false; }
 		internal static void Clear() {
 			EndFrame();
 			mouseHeld = false;
@@ -33,7 +32,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public static class Screen {
