@@ -89,6 +89,7 @@ public class DucksManager : MonoBehaviour {
 	public void Update_mCreateDucksDelay()
 	{
 		mCreateDucksDelay = LevelManager._instances._CurrentTargetSpeed;
+		mCurrCreateDucksDelay = mCreateDucksDelay;
 	}
 
 

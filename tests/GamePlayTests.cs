@@ -98,6 +98,8 @@ public class GamePlayTests {
 		float x = deer.position.x;
 		play.Do("wait 1");
 		Assert.Equal(2.5f, System.Math.Abs(deer.position.x - x), 1);
+		play.Do("wait 2");
+		Assert.Equal(2, Live().Count);
 		Hit(play, 2);
 		Assert.Equal("65", play.Text("Coins"));
 	}
