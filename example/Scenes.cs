@@ -55,13 +55,14 @@ public static class Scenes {
 		return row;
 	}
 
-	// Blank placeholders for the reference fields left unassigned.
+	static readonly Type[] sPlaceholderTypes = { typeof(Texture2D), typeof(Texture), typeof(Material), typeof(Shader), typeof(GameObject), typeof(GUIText), typeof(GUITexture), typeof(GUIItemButton) };
+
+	// Blank placeholders for the reference fields left unassigned (four for an array).
 	static void Fill(Component owner) {
 		foreach (FieldInfo f in owner.GetType().GetFields()) {
-			if (f.IsStatic || f.GetValue(owner) != null) continue;
 			Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-			if (!f.FieldType.IsArray) { object v = Placeholder(owner, f.Name, t); if (v != null) f.SetValue(owner, v); continue; }
-			if (Placeholder(owner, f.Name, t) == null) continue;
+			if (f.IsStatic || f.GetValue(owner) != null || Array.IndexOf(sPlaceholderTypes, t) < 0) continue;
+			if (!f.FieldType.IsArray) { f.SetValue(owner, Placeholder(owner, f.Name, t)); continue; }
 			Array a = Array.CreateInstance(t, 4);
 			for (int i = 0; i < 4; i++) a.SetValue(Placeholder(owner, f.Name + i, t), i);
 			f.SetValue(owner, a);
@@ -72,10 +73,8 @@ public static class Scenes {
 		if (t == typeof(Texture2D) || t == typeof(Texture)) return new Texture2D(1, 1) { name = name };
 		if (t == typeof(Material)) return new Material(Shader.Find("Diffuse")) { name = name };
 		if (t == typeof(Shader)) return Shader.Find(name);
-		if (t == typeof(GameObject)) return Obj(name, owner.gameObject, owner.transform.position.x, owner.transform.position.y);
-		if (t == typeof(GUIText) || t == typeof(GUITexture) || t == typeof(GUIItemButton))
-			return Obj(name, owner.gameObject, owner.transform.position.x, owner.transform.position.y).AddComponent(t);
-		return null;
+		GameObject go = Obj(name, owner.gameObject, owner.transform.position.x, owner.transform.position.y);
+		return t == typeof(GameObject) ? (object)go : go.AddComponent(t);
 	}
 
 	// A pop-up root carrying the actions that move it.
