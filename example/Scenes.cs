@@ -111,8 +111,9 @@ public static class Scenes {
 			m.mCoins = m._TotalCoin = Add<GUIText>(root, "Coins", 0.8f, 0.9f);
 			m._ShopButton = Button(root, "1_1_Coins_AddButton", 0.9f, 0.9f, m, "AddCoinBtn").gameObject;
 			Button(root, "5_1_Setting_Button", 0.1f, 0.1f, m, "SettingBtn");
+			// The label is the button's own, so the builds that hide it hide the button.
 			m._AddsBtn = (GUIItemButton)Button(root, "5_2_RemoveAds_Button", 0.25f, 0.1f, m, "AddRemoveBtn");
-			m._AdsRemoveText = Add<GUIText>(root, "RemoveAdsText", 0.25f, 0.05f);
+			m._AdsRemoveText = m._AddsBtn.gameObject.AddComponent<GUIText>();
 			m._AdsRemoveText.text = "Remove Ads";
 			m._LeaderBoardButton = Button(root, "5_3_GameCenter_Button", 0.4f, 0.1f).gameObject;
 			m.CustomQuit = Button(root, "Quit", 0.95f, 0.1f).gameObject;

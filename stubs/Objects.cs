@@ -29,7 +29,6 @@ namespace UnityEngine {
 			GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
 			go.mKept = true;
 		}
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object {

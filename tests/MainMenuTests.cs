@@ -122,13 +122,13 @@ public class MainMenuTests {
 		Play play = new Play();
 		play.Do("wait 0.5", "tap 5_2_RemoveAds_Button");
 		Assert.Contains("native: InAppNonConsumable 1", play.Output);
-		Assert.Equal("Remove Ads", play.Text("RemoveAdsText"));
+		Assert.Equal("Remove Ads", play.Text("5_2_RemoveAds_Button"));
 		Assert.True(play.Enabled("5_2_RemoveAds_Button"));
 		PhoneNativeSide.PurchaseAnswer = "true";
 		play.Do("tap 5_2_RemoveAds_Button");
 		Assert.Equal(1, PlayerPrefs.GetInt("IsAddsRemoved"));
 		Assert.False(play.Enabled("5_2_RemoveAds_Button"));
-		Assert.Equal("", play.Text("RemoveAdsText"));
+		Assert.Equal("", play.Text("5_2_RemoveAds_Button"));
 	}
 
 	[Fact]
@@ -241,7 +241,7 @@ public class MainMenuTests {
 		play = new Play(eEXTERNAL_Build_Type.Custom);
 		play.Do("wait 0.5");
 		Assert.False(play.Shown("1_1_Coins_AddButton") || play.Shown("5_3_GameCenter_Button") || play.Shown("Quit"));
-		Assert.Null(play.Text("RemoveAdsText"));
+		Assert.False(play.Shown("5_2_RemoveAds_Button"));
 		play = new Play(eEXTERNAL_Build_Type.CustomWithQuit);
 		play.Do("wait 0.5");
 		Assert.True(play.Shown("Quit"));
