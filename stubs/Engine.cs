@@ -19,7 +19,6 @@ namespace UnityEngine {
 		private static readonly List<Invocation> sInvokes = new List<Invocation>();
 		internal static bool sBuildingPrefab;
 		private static int sLoading;
-		private static long sOrder;
 		internal static string sPendingLevel;
 		public static bool QuitRequested;
 
@@ -102,7 +101,6 @@ namespace UnityEngine {
 		internal static void Register(GameObject go) { if (go.mInScene) sObjects.Add(go); }
 
 		internal static void Added(Component c) {
-			c.mOrder = sOrder++;
 			if (!c.gameObject.mInScene) return;
 			if (c is MonoBehaviour b) sBehaviours.Add(b);
 			sAwakeQueue.Add(c);
@@ -182,10 +180,7 @@ namespace UnityEngine {
 		}
 
 		private static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map) {
-			bool building = sBuildingPrefab;
-			sBuildingPrefab = false;
 			GameObject copy = new GameObject(source.name);
-			sBuildingPrefab = building;
 			copy.tag = source.tag;
 			copy.layer = source.layer;
 			copy.mActive = source.mActive;

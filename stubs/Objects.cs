@@ -103,7 +103,6 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
-		internal long mOrder;
 		internal bool mAwoken, mStarted;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
