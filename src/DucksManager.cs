@@ -6,7 +6,7 @@ using _GoogleAnalytics;
 
 /// <summary>
 /// Keeps a pool of animal objects that are created up front and reused, spawns them on a timer
-/// until the level's count is reached, and starts the next level once all six pooled objects are
+/// until the level's count is reached, and starts the next level once all the pooled objects are
 /// back.
 /// </summary>
 public class DucksManager : MonoBehaviour {
@@ -134,7 +134,7 @@ public class DucksManager : MonoBehaviour {
 
 		mArrNormalDucksPool = new ArrayList ();
 
-		// The pool holds six objects; returnNormalDuckToPool takes a full pool of six to mean the
+		// The pool starts with six objects; returnNormalDuckToPool takes a full pool to mean the
 		// level is over.
 		for (int count=0; count< 6; count ++)
 		{
@@ -149,8 +149,8 @@ public class DucksManager : MonoBehaviour {
 			createNormalDucksPool ();
 	   }
 
-		// An empty pool grows by one, after which the pool can go above six and the level-end
-		// check may never match.
+		// An empty pool grows by one; the level-end check counts the pool's children, so it still
+		// means that every animal is back.
 		if (mArrNormalDucksPool.Count == 0)
 		{
 		  addNormalDuckToPool ();
@@ -192,9 +192,9 @@ public class DucksManager : MonoBehaviour {
 			createDuck2 ();
 		}
 		
-		// All six back in the pool means none are on screen, so the kill count is reset and the
+		// Every pooled object back means none are on screen, so the kill count is reset and the
 		// next level loads.
-		if (mArrNormalDucksPool.Count == 6) {
+		if (mArrNormalDucksPool.Count == mNormalDucksPool.transform.childCount) {
 			
 				mkilledDuck = 0;
 				GamePlayScene.mInstance.LoadNextLevel();

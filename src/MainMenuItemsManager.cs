@@ -1550,6 +1550,7 @@ public class MainMenuItemsManager : GUIItemsManager {
                 EnableAddMagazineBtn();
                 break;
             case 4:
+                AllowSetting=false;
                 hideSettingGunPopUp();
                 break;
 

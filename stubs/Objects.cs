@@ -151,6 +151,7 @@ namespace UnityEngine {
 			}
 		}
 		public Transform GetChild(int index) { return mChildren[index]; }
+		public int childCount { get { return mChildren.Count; } }
 		public void Rotate(Vector3 eulerAngles) { rotation = Quaternion.Euler(rotation.eulerAngles + eulerAngles); }
 		public bool active { set { gameObject.SetActive(value); } }
 	}

@@ -196,6 +196,9 @@ public class MainMenuTests {
 		Assert.False(play.Shown("CloseSettingPopUp"));
 		play.Do("hold 0.7 0.25", "wait 0.1", "release");
 		Assert.Equal(0.55f, Menu.SettingScale.transform.position.x, 3);
+		play.Do("tap 5_1_Setting_Button", "wait 0.5", "back", "wait 0.5", "hold 0.7 0.25", "wait 0.1", "release",
+			"tap 5_1_Setting_Button", "wait 0.5", "tap CloseSettingPopUp", "wait 0.5");
+		Assert.Equal(0.55f, PlayerPrefs.GetFloat("AccelerationBar"), 3);
 	}
 
 	[Fact]
