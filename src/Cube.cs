@@ -4,7 +4,7 @@ using UnityEngine;
 public enum _WaveName
 {
 	/// <summary>
-	/// The order matters: Update compares _Wave with 0, which is sin.
+	/// The order matters: a scene stores the chosen wave by its number.
 	/// </summary>
 	sin, PositiveSine, NegativeSin, cos, PosCos, NegCos, IncRamp, DecRamp ,IncExp, DecExp, IncExpRev, DecExpRev,
 	Parabola1, Parabola2, Parabola3, Parabola4, zigzag1 , zigzag2, Custom1, Custom2, Custom3, Custom4,
@@ -232,7 +232,7 @@ public class Cube : MonoBehaviour {
 		{
 	//axis y changed
 
-			if(_Wave == 0)
+			if(_Wave == _WaveName.sin)
 			{
 				mTransform.position = new Vector3(mfAngle, Mathf.Sin(mfAngle < 0 ? -mfAngle : mfAngle), 0f);
 			}

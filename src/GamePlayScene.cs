@@ -66,7 +66,7 @@ public class GamePlayScene : SceneBase {
 
 
 		//disable all the input around the game play scene
-		((AccelerometerPanning)mAccelerometerHandler).enabled = false;
+		mAccelerometerHandler.enabled = false;
 
 		// The dim layer fades to 0.9 for pause, and to 0.5 for game over.
 		mPopUpAlphaLayer.fadeInAlphaLayer(0.5f, 0.9f);
@@ -97,7 +97,7 @@ public class GamePlayScene : SceneBase {
 		base.resumeTheScene ();
 		
 		
-		((AccelerometerPanning)mAccelerometerHandler).enabled = true;
+		mAccelerometerHandler.enabled = true;
 		
 		mPopUpAlphaLayer.fadeOutAlphaLayer(0.5f);
 

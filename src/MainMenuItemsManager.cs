@@ -310,7 +310,7 @@ public class MainMenuItemsManager : GUIItemsManager {
 		    ReloadMagazine();
             mcam = GameObject.Find("PopUpCamera");
 			
-		    _PopUpCamera=(Camera)mcam.camera;
+		    _PopUpCamera=mcam.camera;
 	
 		// A stored 0 counts as "never set" and is replaced by the default 0.4. Because of this, a
 		// slider dragged exactly to 0 would come back as 0.4 next time.
@@ -323,7 +323,7 @@ public class MainMenuItemsManager : GUIItemsManager {
 			{
 				newMousePos=GameDataManager._instances.GetccelerationBar();
 			}
-			_gameObject=(GameObject)GameObject.Find("BackGround");
+			_gameObject=GameObject.Find("BackGround");
 
 			// The knob's x is the viewport fraction itself, so the saved value maps straight onto
 			// the screen position.
@@ -1029,8 +1029,7 @@ public class MainMenuItemsManager : GUIItemsManager {
     void SetMicButtonStatus()
     {
         Debug.Log("OptOutchecked");
-        bool isabc = ExternalInterfaceHandler.Instance.IsMicOn;
-        if (isabc)
+        if (ExternalInterfaceHandler.Instance.IsMicOn)
         {
             _OptOutoff.gameObject.SetActive(true);
             _OptOutOn.gameObject.SetActive(false);
