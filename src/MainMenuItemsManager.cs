@@ -203,7 +203,7 @@ public class MainMenuItemsManager : GUIItemsManager {
         set {PlayerPrefs.SetInt("IsSoundEnable", value?1:0);}
 	}
 	
-	static public bool SoundEnable1 
+	static public bool MusicEnable 
 	{
         get {return (PlayerPrefs.GetInt("IsMusicEnable")==1)?true:false;}
         set {PlayerPrefs.SetInt("IsMusicEnable", value?0:1);}
@@ -295,8 +295,8 @@ public class MainMenuItemsManager : GUIItemsManager {
             mSFXOnBtn.GetComponent<GUIItemButton>().setDisabled(!SoundEnable);
             mSFXOffBtn.GetComponent<GUIItemButton>().setDisabled(SoundEnable);
 
-            mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(!SoundEnable1);
-            mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(SoundEnable1);
+            mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(!MusicEnable);
+            mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(MusicEnable);
 
 
             // The order matters here. lockTheGunsNotPurchased overwrites best-kill text with "NA"
@@ -544,13 +544,13 @@ public class MainMenuItemsManager : GUIItemsManager {
     }
 
     /// <summary>
-    /// The music buttons follow SoundEnable1, the music flag, as Start and toggleBG do. Both
+    /// The music buttons follow MusicEnable, the music flag, as Start and toggleBG do. Both
     /// buttons are left enabled.
     /// </summary>
     protected override void ManagerEntered() {
 		base.ManagerEntered();
-		this.mMusicsOffButton.SetActive (!SoundEnable1);
-		this.mMusicsOnButton.SetActive (SoundEnable1);
+		this.mMusicsOffButton.SetActive (!MusicEnable);
+		this.mMusicsOnButton.SetActive (MusicEnable);
 		this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled (false);
 		this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled (false);
 
@@ -1146,15 +1146,15 @@ public class MainMenuItemsManager : GUIItemsManager {
 
 	private void toggleBG() 
 	{
-		// Writing SoundEnable1 stores the inverse (true → 0) while reading compares with 1.
-		// Assigning !SoundEnable1 therefore leaves the stored value unchanged, and the explicit
+		// Writing MusicEnable stores the inverse (true → 0) while reading compares with 1.
+		// Assigning !MusicEnable therefore leaves the stored value unchanged, and the explicit
 		// flip below is the single change. For example, stored 1 → the setter writes 1 → the flip
 		// writes 0.
-		SoundEnable1 = !SoundEnable1;
-        this.mMusicsOffButton.SetActive (SoundEnable1);
-        this.mMusicsOnButton.SetActive(!SoundEnable1);
-        this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled (SoundEnable1);
-        this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled (!SoundEnable1);
+		MusicEnable = !MusicEnable;
+        this.mMusicsOffButton.SetActive (MusicEnable);
+        this.mMusicsOnButton.SetActive(!MusicEnable);
+        this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled (MusicEnable);
+        this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled (!MusicEnable);
 
         if (PlayerPrefs.GetInt("IsMusicEnable") == 0)
             PlayerPrefs.SetInt("IsMusicEnable", 1);

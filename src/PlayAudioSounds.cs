@@ -35,7 +35,7 @@ public class PlayAudioSounds : MonoBehaviour {
 
 	// Follows the stored music setting.
 	public void toggleBgMusic(){
-		mIsBgMusicPlaying = MainMenuItemsManager.SoundEnable1;
+		mIsBgMusicPlaying = MainMenuItemsManager.MusicEnable;
 		Debug.Log("music " + mBgMusic + (mIsBgMusicPlaying ? " playing" : " stopped"));
 	}
 }
