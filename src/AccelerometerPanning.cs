@@ -22,7 +22,7 @@ public class AccelerometerPanning : MonoBehaviour {
 		float input = PlayerPrefs.GetInt("SniperCtr") % 2 != 0 ? Input.GetAxis("Horizontal") : Input.acceleration.x;
 		Transform cameraTransform = Camera.main.transform;
 		Vector3 position = cameraTransform.position;
-		position.x = Mathf.Clamp(position.x + input * GameDataManager._instances.GetccelerationBar() * mPanningSpeed * Time.deltaTime,
+		position.x = Mathf.Clamp(position.x + input * GameDataManager._instances.GetAccelerationBar() * mPanningSpeed * Time.deltaTime,
 		                         -mMovementAllowedInDirectionX, mMovementAllowedInDirectionX);
 		cameraTransform.position = position;
 	}

@@ -55,7 +55,7 @@ public class GameDataManager {
 		PlayerPrefs.SetInt("IsAddsRemoved", 1);
 	}
 
-	public float GetccelerationBar(){
+	public float GetAccelerationBar(){
 		return PlayerPrefs.GetFloat("AccelerationBar");
 	}
 

@@ -314,14 +314,14 @@ public class MainMenuItemsManager : GUIItemsManager {
 	
 		// A stored 0 counts as "never set" and is replaced by the default 0.4. Because of this, a
 		// slider dragged exactly to 0 would come back as 0.4 next time.
-		if (GameDataManager._instances.GetccelerationBar()==0.0f)
+		if (GameDataManager._instances.GetAccelerationBar()==0.0f)
 			{
 			newMousePos=0.4f;
 				GameDataManager._instances.SetAccelerationBar(newMousePos);
 			}
 			else
 			{
-				newMousePos=GameDataManager._instances.GetccelerationBar();
+				newMousePos=GameDataManager._instances.GetAccelerationBar();
 			}
 			_gameObject=GameObject.Find("BackGround");
 
