@@ -34,7 +34,7 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager {
 	void Start () {
 		Init();
 		transform.parent = _screenManager.transform.parent;
-		mSetActive(true);		
+		DisableLowBalanceItems(true);		
 		ShowReSetDataOnGui();
 	}
 	
@@ -131,7 +131,7 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager {
 				{
 					// Shows the low-balance panel and locks the buy buttons until a close path
 					// unlocks them.
-					mSetActive (false);
+					DisableLowBalanceItems (false);
 					mDisableBuyBtn (true);
 				}
 				break;
@@ -213,7 +213,7 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager {
 	/// true disables Yes, No and Back and hides the low-balance panel; false shows the panel and
 	/// enables them. CustomCondition runs last so build-specific items stay hidden.
 	/// </summary>
-	public void mSetActive (bool vState)
+	public void DisableLowBalanceItems (bool vState)
 	{
 		_NoBtn.setDisabled(vState);
 		_YesBtn.setDisabled(vState);
