@@ -62,7 +62,7 @@ public class DucksManager : MonoBehaviour {
 		mNumberOfDuckInCurrentLevel = 0;
 
 		mNumberOfDuckInCurrentLevel ++;
-		createDuck2 ();
+		createDuckNow ();
 	}
 
 	public void DeerTextureControl()
@@ -94,7 +94,7 @@ public class DucksManager : MonoBehaviour {
 
 
 	//function displays Ducks onto Screen
-	private void createDuck2()
+	private void createDuckNow()
 	{
 		createNormalDuckFromPool ();
 	}
@@ -189,7 +189,7 @@ public class DucksManager : MonoBehaviour {
 		// A replacement is spawned right away only while kills are below the level-up limit.
 		if (LevelManager._instances._currentLevelUpLimit > mkilledDuck) {
 			
-			createDuck2 ();
+			createDuckNow ();
 		}
 		
 		// Every pooled object back means none are on screen, so the kill count is reset and the
